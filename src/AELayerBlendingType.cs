@@ -1,0 +1,8 @@
+public enum AELayerBlendingType : int
+{
+	/// <summary>
+	/// Layer blend modes.
+	/// </summary>
+	NORMAL,
+	ADD
+}

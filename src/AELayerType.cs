@@ -1,0 +1,8 @@
+public enum AELayerType : int
+{
+	/// <summary>
+	/// Layer source kinds.
+	/// </summary>
+	COMPOSITION,
+	FOOTAGE
+}

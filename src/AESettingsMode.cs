@@ -1,0 +1,8 @@
+public enum AESettingsMode : int
+{
+    /// <summary>
+    /// Settings detail levels.
+    /// </summary>
+    Simple,
+    Advanced
+}

@@ -1,0 +1,8 @@
+public enum AEWrapMode : int
+{
+	/// <summary>
+	/// Playback end behaviour.
+	/// </summary>
+	Once,
+	Loop
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// setJump toggles jumping; runBehaviour runs one step.
+/// </summary>
+public interface IEnemyBehaviour
+{
+    void setJump(bool jump);
+
+    void runBehaviour();
+}
