@@ -38,3 +38,10 @@ public interface IDispatcher
 	
 	void clearEvents();
 }
+
+/// <summary>
+/// Event object passed to a DataEventHandlerFunction.
+/// </summary>
+public class CEvent
+{
+}
