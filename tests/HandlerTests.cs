@@ -1,0 +1,72 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class HandlerTests : Scene
+{
+	CharacteristicsHandler _player, _holder;
+	AttributeCharac _heavy, _light;
+
+	public HandlerTests()
+	{
+		_heavy = Weight("Heavy", true);
+		_light = Weight("Light", false);
+		_player = Handler(new GameObject("player"), _heavy);
+		_holder = Handler(new GameObject("holder"), _light);
+		Host.Frame();
+	}
+
+	[Fact] // J5
+	public void J5_SwapExchangesTheWokenClonesByName()
+	{
+		ACharacteristic mine = _player.getCharacByName("Heavy");
+		Assert.NotSame(_heavy, mine);
+		Assert.True(_player.swapCharac(ref _holder, "Heavy", "Light"));
+		Assert.Equal(new[] { "Light" }, _player.getCharacsNames());
+		Assert.Same(mine, _holder.getFirstCharac());
+		Assert.Equal(new[] { "Heavy" }, _holder.getCharacsNames());
+	}
+
+	[Fact]
+	public void AddRefusesATakenNameAndRemoveWorksByNameOrObject()
+	{
+		Assert.False(_player.addCharac(Weight("Heavy", false)));
+		Assert.True(_player.addCharac(Weight("Fast", false)));
+		Assert.True(_player.characExist("Fast"));
+		Assert.True(_player.removeCharac("Fast"));
+		Assert.False(_player.removeCharac("Fast"));
+		Assert.True(_player.removeCharac(_player.getCharacByName("Heavy")));
+		Assert.Null(_player.getFirstCharac());
+		Assert.False(_player.characExist("Heavy"));
+	}
+
+	[Fact]
+	public void LookupsOfAMissingNameLeaveTheRefAndReturnNull()
+	{
+		ACharacteristic kept = _heavy;
+		Assert.False(_player.getCharacByName("Light", ref kept));
+		Assert.Same(_heavy, kept);
+		Assert.Null(_player.getCharacByName("Light"));
+	}
+
+	[Fact]
+	public void SwapsWithAMissingNameReturnFalseAndChangeNothing()
+	{
+		Assert.False(_player.swapCharac(ref _holder, "Heavy", "Nope"));
+		Assert.False(_player.swapCharac(ref _holder, _light, _light));
+		Assert.Equal(new[] { "Heavy" }, _player.getCharacsNames());
+		Assert.Equal(new[] { "Light" }, _holder.getCharacsNames());
+	}
+
+	[Fact]
+	public void DebugListLogsEachName()
+	{
+		_player.addCharac(Weight("Fast", false));
+		StringWriter log = new StringWriter();
+		TextWriter console = System.Console.Out;
+		System.Console.SetOut(log);
+		_player.debugListCharacs();
+		System.Console.SetOut(console);
+		Assert.Equal("Heavy\nFast\n", log.ToString().Replace("\r", ""));
+	}
+}
