@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class HandlerTests : Scene
 {

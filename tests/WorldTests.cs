@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class WorldTests : Scene
 {
@@ -99,35 +100,17 @@ public class WorldTests : Scene
 		Assert.Throws<Spike.SpikeException>(() => Run(1));
 	}
 
-	static PlatformsSpawner Spawner(float y)
-	{
-		GameObject platform = Box("Platform", "ground", 0, 0, 3, 0.5f, false);
-		Rigidbody2D body = platform.AddComponent<Rigidbody2D>();
-		body.gravityScale = 0;
-		body.mass = 10;
-		platform.AddComponent<SpriteRenderer>();
-		platform.AddComponent<ElevatorPlatform>();
-		Host.AddResource("Prefabs/Environment/ElevatorPlatform", platform);
-		PlatformsSpawner spawner = new GameObject("Spawner").AddComponent<PlatformsSpawner>();
-		spawner.transform.position = new Vector3(0, y, 0);
-		spawner.platformType = platform;
-		spawner.speed = 50;
-		spawner.limitSpawn = 2;
-		spawner.yLimit = 10;
-		return spawner;
-	}
-
 	static string[] Platforms()
 	{
-		return Host.drawn.Where(d => d.StartsWith("sprite Platform(Clone)")).ToArray();
+		return Host.drawn.Where(d => d.StartsWith("sprite ElevatorPlatform(Clone)")).ToArray();
 	}
 
 	[Fact] // J10
 	public void J10_SpawnerRaisesPlatformsWithinItsLimitAndDestroysThemAboveIt()
 	{
-		Spawner(-3);
+		Spawner(0, -3).limitSpawn = 2;
 		Run(1);
-		Assert.Equal(new[] { "sprite Platform(Clone) (0.00, -3.00) RGBA(1.00, 1.00, 1.00, 1.00) -" }, Platforms());
+		Assert.Equal(new[] { "sprite ElevatorPlatform(Clone) (0.00, -3.00) RGBA(1.00, 1.00, 1.00, 1.00) -" }, Platforms());
 		ElevatorPlatform first = (ElevatorPlatform)UnityEngine.Object.FindObjectOfType(typeof(ElevatorPlatform));
 		Run(30);
 		Assert.Single(Platforms());
@@ -144,7 +127,7 @@ public class WorldTests : Scene
 	[Fact]
 	public void HeavyPlayerStopsAPlatformUntilLeavingAndLightRidesIt()
 	{
-		Spawner(-3);
+		Spawner(0, -3).limitSpawn = 2;
 		PlayerControl heavy = Player(0, Weight("Heavy", true));
 		heavy.transform.position = new Vector3(0, -2, 0);
 		Run(30);
@@ -159,7 +142,7 @@ public class WorldTests : Scene
 		Assert.True(platform.transform.position.y > stopped);
 
 		Host.Clear();
-		Spawner(-3);
+		Spawner(0, -3).limitSpawn = 2;
 		PlayerControl light = Player(0, Weight("Light", false));
 		light.transform.position = new Vector3(0, -2, 0);
 		Run(20);
