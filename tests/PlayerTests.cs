@@ -120,6 +120,7 @@ public class PlayerTests : Scene
 		Run(1);
 		CharacteristicsHandler mine = player.GetComponent<CharacteristicsHandler>(), its = enemy.GetComponent<CharacteristicsHandler>();
 		Assert.False(player.jump);
+		Assert.False(Lifts(player));
 		Assert.Equal(Color.red, player.GetComponent<SpriteRenderer>().color);
 		Assert.Equal(Color.white, red.GetComponent<SpriteRenderer>().color);
 		Assert.NotSame(heavy, mine.getFirstCharac());

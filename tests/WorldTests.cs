@@ -206,6 +206,7 @@ public class WorldTests : Scene
 		Assert.Equal(0, move.transform.position.x, 1);
 		Run(16);
 		Assert.InRange(rotate.transform.eulerAngles.x, -2, 2);
+		Assert.Contains(Host.drawn, d => d.StartsWith("label \"iTween works with C#"));
 		Assert.Contains("button \"http://itween.pixelplacement.com\"", Host.drawn);
 		Assert.Equal("", Output(() => Run(1)));
 		Host.click = "http://itween.pixelplacement.com";
