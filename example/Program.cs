@@ -2,6 +2,7 @@
 // builds from the project's own components, then reads lines
 // "N Button Axis=value ...", holds those for N frames and prints the last frame as drawn.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -20,21 +21,27 @@ public static class Program
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
-			Host.buttons.Clear();
-			Host.axes.Clear();
-			foreach (string word in words.Skip(1))
-			{
-				string[] pair = word.Split('=');
-				if (pair.Length == 2)
-					Host.axes[pair[0]] = float.Parse(pair[1], CultureInfo.InvariantCulture);
-				else
-					Host.buttons.Add(word);
-			}
+			Hold(words.Skip(1));
 			for (int n = int.Parse(words[0]); n > 0; n--, frame++)
 				Host.Frame();
 			Console.WriteLine("frame " + frame + ": " + string.Join(" ", words.Skip(1)));
 			foreach (string drawn in Host.drawn)
 				Console.WriteLine("  " + drawn);
+		}
+	}
+
+	/// <summary>From now on holds these buttons and the axes given as Axis=value.</summary>
+	public static void Hold(IEnumerable<string> held)
+	{
+		Host.buttons.Clear();
+		Host.axes.Clear();
+		foreach (string word in held)
+		{
+			string[] pair = word.Split('=');
+			if (pair.Length == 2)
+				Host.axes[pair[0]] = float.Parse(pair[1], CultureInfo.InvariantCulture);
+			else
+				Host.buttons.Add(word);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static Level;
@@ -63,11 +62,6 @@ public class HandlerTests : Scene
 	public void DebugListLogsEachName()
 	{
 		_player.addCharac(Weight("Fast", false));
-		StringWriter log = new StringWriter();
-		TextWriter console = System.Console.Out;
-		System.Console.SetOut(log);
-		_player.debugListCharacs();
-		System.Console.SetOut(console);
-		Assert.Equal("Heavy\nFast\n", log.ToString().Replace("\r", ""));
+		Assert.Equal("Heavy\nFast\n", Output(_player.debugListCharacs).Replace("\r", ""));
 	}
 }

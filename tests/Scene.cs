@@ -1,4 +1,5 @@
-using System.Globalization;
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 using static Level;
@@ -16,18 +17,26 @@ public abstract class Scene
 	/// <summary>Holds these buttons and Axis=value pairs for that many frames.</summary>
 	protected static void Run(int frames, params string[] held)
 	{
-		Host.buttons.Clear();
-		Host.axes.Clear();
-		foreach (string h in held)
-		{
-			string[] pair = h.Split('=');
-			if (pair.Length == 2)
-				Host.axes[pair[0]] = float.Parse(pair[1], CultureInfo.InvariantCulture);
-			else
-				Host.buttons.Add(h);
-		}
+		Program.Hold(held);
 		for (int i = 0; i < frames; i++)
 			Host.Frame();
+	}
+
+	/// <summary>What the action writes to the console.</summary>
+	protected static string Output(Action action)
+	{
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
 	}
 
 	/// <summary>Ground whose top is at y -0.5, where a unit box at y 0 stands.</summary>

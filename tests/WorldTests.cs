@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,22 +5,6 @@ using static Level;
 
 public class WorldTests : Scene
 {
-	static string Output(Action action)
-	{
-		StringWriter log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
-		try
-		{
-			action();
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return log.ToString();
-	}
-
 	[Fact] // J6
 	public void J6_JumpAttackChasesLeapsAndTurnsOnce()
 	{
