@@ -91,7 +91,7 @@ namespace UnityEngine
     {
         public Shader shader;
 
-        public Material(Shader shader) { this.shader = shader; name = shader.name; }
+        public Material(Shader shader) { this.shader = shader; }
     }
 
     /// <summary>A blank placeholder with a name.</summary>

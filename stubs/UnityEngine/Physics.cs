@@ -37,10 +37,10 @@ namespace UnityEngine
         {
             get
             {
-                for (Transform t = transform; t != null; t = t.parent)
-                    if (t.GetComponent<Rigidbody2D>() != null)
-                        return t.GetComponent<Rigidbody2D>();
-                return null;
+                Rigidbody2D found = null;
+                for (Transform t = transform; t != null && found == null; t = t.parent)
+                    found = t.GetComponent<Rigidbody2D>();
+                return found;
             }
         }
 
