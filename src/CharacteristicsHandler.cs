@@ -187,11 +187,13 @@ public class CharacteristicsHandler : MonoBehaviour {
 	
 	/// <summary>
 	/// Moves one characteristic each way, then reapplies both. Returns false and changes nothing if
-	/// either name is missing.
+	/// either name is missing, or if either side already holds another entry with the name it would get.
 	/// </summary>
 	public bool swapCharac(ref CharacteristicsHandler targetHandler, string ownCharacName, string targetCharacName)
 	{
 		if (characExist(ownCharacName) == false || targetHandler.characExist(targetCharacName) == false)
+			return false;
+		if (ownCharacName != targetCharacName && (characExist(targetCharacName) || targetHandler.characExist(ownCharacName)))
 			return false;
 		
 		ACharacteristic ownCharac = getCharacByName(ownCharacName);
@@ -214,11 +216,16 @@ public class CharacteristicsHandler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Same swap, but the list entries carrying these names are moved, not the objects passed in.
+	/// Same swap, but the list entries carrying these names are moved, not the objects passed in. A
+	/// null (the getFirstCharac of an empty list) counts as a missing name.
 	/// </summary>
 	public bool swapCharac(ref CharacteristicsHandler targetHandler, ICharacteristic ownCharac, ICharacteristic targetCharac)
 	{
-	    if (this.characExist(ownCharac.getName()) == false || targetHandler.characExist(targetCharac.getName()) == false)
+	    if (ownCharac == null || targetCharac == null ||
+	        this.characExist(ownCharac.getName()) == false || targetHandler.characExist(targetCharac.getName()) == false)
+	        return false;
+	    if (ownCharac.getName() != targetCharac.getName() &&
+	        (this.characExist(targetCharac.getName()) || targetHandler.characExist(ownCharac.getName())))
 	        return false;
 	
 		ACharacteristic ownCharacA = getCharacByName(ownCharac.getName());

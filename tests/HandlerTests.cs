@@ -50,12 +50,17 @@ public class HandlerTests : Scene
 	}
 
 	[Fact]
-	public void SwapsWithAMissingNameReturnFalseAndChangeNothing()
+	public void SwapsThatCannotMoveBothWaysReturnFalseAndChangeNothing()
 	{
 		Assert.False(_player.swapCharac(ref _holder, "Heavy", "Nope"));
 		Assert.False(_player.swapCharac(ref _holder, _light, _light));
+		CharacteristicsHandler empty = Handler(new GameObject("empty"));
+		Assert.False(_player.swapCharac(ref empty, _player.getFirstCharac(), empty.getFirstCharac()));
+		_holder.addCharac(Weight("Heavy", false));
+		Assert.False(_player.swapCharac(ref _holder, "Heavy", "Light"));
+		Assert.False(_player.swapCharac(ref _holder, _heavy, _light));
 		Assert.Equal(new[] { "Heavy" }, _player.getCharacsNames());
-		Assert.Equal(new[] { "Light" }, _holder.getCharacsNames());
+		Assert.Equal(new[] { "Light", "Heavy" }, _holder.getCharacsNames());
 	}
 
 	[Fact]
