@@ -21,8 +21,9 @@ public class GuiSystem : MonoBehaviour {
         GUIStyle optionsStyle_Invisible = HUDskin.FindStyle("InvisibleStyle");
 
         GUI.Label(new Rect(0, 100, 200, 100), "Current attribute: ");
-        // Drawn with the skin's "InvisibleStyle".
-        GUI.Label(new Rect(10, 115, 200, 100), charaHandler.getFirstCharac().getName(), optionsStyle_Invisible);
+        // Drawn with the skin's "InvisibleStyle"; nothing while the player holds no characteristic.
+        if (charaHandler.getFirstCharac() != null)
+            GUI.Label(new Rect(10, 115, 200, 100), charaHandler.getFirstCharac().getName(), optionsStyle_Invisible);
     }
 
     void OnGui()

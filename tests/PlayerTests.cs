@@ -191,4 +191,16 @@ public class PlayerTests : Scene
 		Assert.Contains("label \"ActionTimer: 0%\"", Host.drawn);
 		Assert.Contains("label \"Light\" (InvisibleStyle)", Host.drawn);
 	}
+
+	[Fact]
+	public void HudOfAPlayerWithoutCharacteristicsDrawsNoName()
+	{
+		Player(0);
+		GUISkin skin = new GUISkin();
+		skin.customStyles = new[] { new GUIStyle { name = "InvisibleStyle" } };
+		new GameObject("Gui").AddComponent<GuiSystem>().HUDskin = skin;
+		Run(1);
+		Assert.Contains("label \"Current attribute: \"", Host.drawn);
+		Assert.DoesNotContain(Host.drawn, d => d.EndsWith("(InvisibleStyle)"));
+	}
 }
