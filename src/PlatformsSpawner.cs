@@ -61,9 +61,8 @@ public class PlatformsSpawner : MonoBehaviour
 			{
 				Destroy (_elevatorList[i].gameObject);
 				_elevatorList.RemoveAt(i);
-				// Restarting at -1 keeps the entry shifted into slot i from being skipped, but
-				// earlier platforms get their force again this frame.
-				i = -1;
+				// Stepping back keeps the entry shifted into slot i from being skipped.
+				i--;
 			}
 			else if (_elevatorList[i].canMove == true)
 			{
