@@ -33,7 +33,7 @@ public class DetectTriggerHolders : MonoBehaviour {
 		this.GetComponent<LineRenderer>().material = new Material(Shader.Find("Particles/Additive"));
         this.GetComponent<LineRenderer>().SetColors(c1, c2);
         this.GetComponent<LineRenderer>().SetWidth(0.2F, 0.2F);
-        this.GetComponent<LineRenderer>().setLineRendererSortingLaynerName("LineRenderer");
+        this.GetComponent<LineRenderer>().setLineRendererSortingLayerName("LineRenderer");
 	}
 	
 	

@@ -9,7 +9,7 @@ public static class RendererExtensions
         return GeometryUtility.TestPlanesAABB(GeometryUtility.CalculateFrustumPlanes(cam), renderer.bounds);
     }
 
-    public static void setLineRendererSortingLaynerName(this LineRenderer lineRend, string layerName)
+    public static void setLineRendererSortingLayerName(this LineRenderer lineRend, string layerName)
     {
         // Sets the sorting layer through the renderer property.
         lineRend.renderer.sortingLayerName = layerName;
