@@ -10,7 +10,7 @@ public class ComponentHelper : MonoBehaviour {
 	public static void CopyComponent<T> (T from, GameObject destination) where T : Component
 	{
         System.Type type = from.GetType();
-        Component dst = destination.GetComponent<T>() as Component;
+        Component dst = destination.GetComponent<T>();
         FieldInfo[] srcFields = type.GetFields();
         foreach (FieldInfo field in srcFields)
 			field.SetValue(dst, field.GetValue(from));

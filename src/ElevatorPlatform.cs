@@ -25,15 +25,11 @@ public class ElevatorPlatform : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter2D (Collision2D col)
 	{
-		CharacteristicsHandler handler = null;
 		if (col.gameObject.tag == "Player")
 		{
-			CharacteristicsHandler	test;
-
-			test= col.gameObject.GetComponent<CharacteristicsHandler>();
-			handler = test;
+			CharacteristicsHandler	handler = col.gameObject.GetComponent<CharacteristicsHandler>();
 			
-			if (test != null && handler.getCharacByName("Heavy") != null)
+			if (handler != null && handler.getCharacByName("Heavy") != null)
 			{
 				// Comparing against the GroundCheck child's height tells landing on top from
 				// bumping the underside.
@@ -49,16 +45,11 @@ public class ElevatorPlatform : MonoBehaviour {
 	/// </summary>
 	void OnCollisionExit2D (Collision2D col)
 	{
-		CharacteristicsHandler handler = null;
 		if (col.gameObject.tag == "Player")
 		{
-			CharacteristicsHandler	test;
+			CharacteristicsHandler	handler = col.gameObject.GetComponent<CharacteristicsHandler>();
 			
-			test= col.gameObject.GetComponent<CharacteristicsHandler>();
-			
-			handler = test;
-			
-			if (test != null && handler.getCharacByName("Heavy") != null && canMove == false)
+			if (handler != null && handler.getCharacByName("Heavy") != null && canMove == false)
 			{
 				canMove = true;
 			}

@@ -11,7 +11,6 @@ public class GuiSystem : MonoBehaviour {
         PlayerLife playerLife = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerLife>();
         DetectTriggerHolders detectTrigger = GameObject.FindGameObjectWithTag("Player").GetComponentInChildren<DetectTriggerHolders>();
         CharacteristicsHandler charaHandler = GameObject.FindGameObjectWithTag("Player").GetComponent<CharacteristicsHandler>();
-        int temp = -1;
 
         GUI.Label(new Rect(0, 0, 100, 100), "Life: " + playerLife.life);
         // Shows swapTimer as a percentage; a swapTimer of 0.25 shows 75%.
