@@ -72,17 +72,17 @@ public class PlayerControl : MonoBehaviour {
     /// </summary>
     void swapCharacteristics(Collision2D col)
     {
-        CharacteristicsHandler charac2 = null;
-        CharacteristicsHandler charac1 = null;
+        CharacteristicsHandler targetHandler = null;
+        CharacteristicsHandler playerHandler = null;
 
-        if ((charac2 = col.gameObject.GetComponent<CharacteristicsHandler>()))
+        if ((targetHandler = col.gameObject.GetComponent<CharacteristicsHandler>()))
         {
             if (_action == true)
             {
-                if ((charac1 = GetComponent<CharacteristicsHandler>()) != null)
+                if ((playerHandler = GetComponent<CharacteristicsHandler>()) != null)
                 {
-                    // Exchanges the first characteristic of each side through charac1.
-                    charac1.swapCharac(ref charac2, charac1.getFirstCharac(), charac2.getFirstCharac());
+                    // Exchanges the first characteristic of each side through playerHandler.
+                    playerHandler.swapCharac(ref targetHandler, playerHandler.getFirstCharac(), targetHandler.getFirstCharac());
                 }
             }
         }
