@@ -16,7 +16,7 @@ public class HandlerTests : Scene
 		Host.Frame();
 	}
 
-	[Fact] // J5
+	[Fact]
 	public void J5_SwapExchangesTheWokenClonesByName()
 	{
 		ACharacteristic mine = _player.getCharacByName("Heavy");

@@ -17,7 +17,7 @@ public class PlayerTests : Scene
 		return player.rigidbody2D.velocity.y > before;
 	}
 
-	[Fact] // J1
+	[Fact]
 	public void J1_RunSprintAndTurn()
 	{
 		PlayerControl player = Player(0, Weight("Light", false));
@@ -34,7 +34,7 @@ public class PlayerTests : Scene
 		Assert.False(animator.GetBool("RunMod"));
 	}
 
-	[Fact] // J2
+	[Fact]
 	public void J2_JumpThenOneDoubleJumpThenLandAndJumpAgain()
 	{
 		PlayerControl player = Player(0, Weight("Light", false));
@@ -59,7 +59,7 @@ public class PlayerTests : Scene
 		Assert.False(Lifts(player));
 	}
 
-	[Fact] // J3
+	[Fact]
 	public void J3_HoldingActionOnATargetDrawsTheBeamThenSwapsThenCoolsDown()
 	{
 		PlayerControl player = Player(0, Weight("Heavy", true));
@@ -106,7 +106,7 @@ public class PlayerTests : Scene
 		Assert.Equal("Heavy", First(holder));
 	}
 
-	[Fact] // J4
+	[Fact]
 	public void J4_AwakeAppliesOwnedClonesAndSwapsReapplyThem()
 	{
 		AttributeCharac heavy = Weight("Heavy", true);
@@ -145,7 +145,7 @@ public class PlayerTests : Scene
 		Assert.Equal(Color.white, player.GetComponent<SpriteRenderer>().color);
 	}
 
-	[Fact] // J7
+	[Fact]
 	public void J7_AnEnemyTakesALifePerHurtTimeAndZeroReloadsTheLevel()
 	{
 		Host.AddLevel("Level", () => { Ground(); Player(0, Weight("Light", false)); Box("Enemy", "enemy", 1, 0, 1, 1, false); });
@@ -179,7 +179,7 @@ public class PlayerTests : Scene
 		Assert.True(negative);
 	}
 
-	[Fact] // J11
+	[Fact]
 	public void J11_HudShowsLifeChargeAndFirstCharacteristic()
 	{
 		Player(0, Weight("Light", false));

@@ -5,7 +5,7 @@ using static Level;
 
 public class WorldTests : Scene
 {
-	[Fact] // J6
+	[Fact]
 	public void J6_JumpAttackChasesLeapsAndTurnsOnce()
 	{
 		Ground();
@@ -38,7 +38,7 @@ public class WorldTests : Scene
 		Assert.False(chaser.GetComponent<Animator>().GetBool("Follow"));
 	}
 
-	[Fact] // J8
+	[Fact]
 	public void J8_WaterLiftsLightAndLetsHeavySink()
 	{
 		Box("Water", "Untagged", 0, 0, 20, 10, true).AddComponent<Water>();
@@ -61,7 +61,7 @@ public class WorldTests : Scene
 		return spike;
 	}
 
-	[Fact] // J9
+	[Fact]
 	public void J9_HeavySpikeHoldsAndLightSpikeFalls()
 	{
 		Spike heavy = Spike(0, Weight("Heavy", true)), light = Spike(5, Weight("Light", false));
@@ -87,7 +87,7 @@ public class WorldTests : Scene
 		return Host.drawn.Where(d => d.StartsWith("sprite ElevatorPlatform(Clone)")).ToArray();
 	}
 
-	[Fact] // J10
+	[Fact]
 	public void J10_SpawnerRaisesPlatformsWithinItsLimitAndDestroysThemAboveIt()
 	{
 		Spawner(0, -3).limitSpawn = 2;
@@ -143,7 +143,7 @@ public class WorldTests : Scene
 		Assert.Throws<PlatformsSpawner.PlatformTypeErrorException>(() => Run(1));
 	}
 
-	[Fact] // J12
+	[Fact]
 	public void J12_PlayerEnteringWinShowsTheMessageAndStopsTime()
 	{
 		Ground();
@@ -159,7 +159,7 @@ public class WorldTests : Scene
 		Assert.Equal(0, Time.timeScale);
 	}
 
-	[Fact] // J13
+	[Fact]
 	public void J13_EscapeReloadsTheCurrentLevel()
 	{
 		Host.AddLevel("Menu", () => { });
@@ -174,7 +174,7 @@ public class WorldTests : Scene
 		Assert.Equal("Inputs", InputsHandler.instance.name);
 	}
 
-	[Fact] // J14
+	[Fact]
 	public void J14_ITweenSamplesSwingBackAndForthAndTheInfoOpensItsPage()
 	{
 		MoveSample move = new GameObject("Move").AddComponent<MoveSample>();
@@ -195,7 +195,7 @@ public class WorldTests : Scene
 		Assert.Equal("OpenURL http://itween.pixelplacement.com\n", Output(() => Run(1)).Replace("\r", ""));
 	}
 
-	[Fact] // J15
+	[Fact]
 	public void J15_HelpersCopyFieldsSeeTheCameraAndSetSortingLayers()
 	{
 		Water from = new GameObject("A").AddComponent<Water>(), to = new GameObject("B").AddComponent<Water>();
