@@ -17,7 +17,7 @@ public class HandlerTests : Scene
 	}
 
 	[Fact]
-	public void J5_SwapExchangesTheWokenClonesByName()
+	public void SwapExchangesTheWokenClonesByName()
 	{
 		ACharacteristic mine = _player.getCharacByName("Heavy");
 		Assert.NotSame(_heavy, mine);

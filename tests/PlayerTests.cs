@@ -18,7 +18,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J1_RunSprintAndTurn()
+	public void RunSprintAndTurn()
 	{
 		PlayerControl player = Player(0, Weight("Light", false));
 		player.sprint = true;
@@ -35,7 +35,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J2_JumpThenOneDoubleJumpThenLandAndJumpAgain()
+	public void JumpThenOneDoubleJumpThenLandAndJumpAgain()
 	{
 		PlayerControl player = Player(0, Weight("Light", false));
 		player.doubleJump = true;
@@ -60,7 +60,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J3_HoldingActionOnATargetDrawsTheBeamThenSwapsThenCoolsDown()
+	public void HoldingActionOnATargetDrawsTheBeamThenSwapsThenCoolsDown()
 	{
 		PlayerControl player = Player(0, Weight("Heavy", true));
 		GameObject enemy = Enemy(3, Weight("Light", false));
@@ -107,7 +107,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J4_AwakeAppliesOwnedClonesAndSwapsReapplyThem()
+	public void AwakeAppliesOwnedClonesAndSwapsReapplyThem()
 	{
 		AttributeCharac heavy = Weight("Heavy", true);
 		ColorCharac red = new GameObject("Red").AddComponent<ColorCharac>();
@@ -146,7 +146,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J7_AnEnemyTakesALifePerHurtTimeAndZeroReloadsTheLevel()
+	public void AnEnemyTakesALifePerHurtTimeAndZeroReloadsTheLevel()
 	{
 		Host.AddLevel("Level", () => { Ground(); Player(0, Weight("Light", false)); Box("Enemy", "enemy", 1, 0, 1, 1, false); });
 		Application.LoadLevel(0);
@@ -180,7 +180,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J11_HudShowsLifeChargeAndFirstCharacteristic()
+	public void HudShowsLifeChargeAndFirstCharacteristic()
 	{
 		Player(0, Weight("Light", false));
 		GUISkin skin = new GUISkin();

@@ -6,7 +6,7 @@ using static Level;
 public class WorldTests : Scene
 {
 	[Fact]
-	public void J6_JumpAttackChasesLeapsAndTurnsOnce()
+	public void JumpAttackChasesLeapsAndTurnsOnce()
 	{
 		Ground();
 		Player(25, Weight("Light", false));
@@ -39,7 +39,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J8_WaterLiftsLightAndLetsHeavySink()
+	public void WaterLiftsLightAndLetsHeavySink()
 	{
 		Box("Water", "Untagged", 0, 0, 20, 10, true).AddComponent<Water>();
 		GameObject light = Enemy(-5, Weight("Light", false)), heavy = Enemy(5, Weight("Heavy", true));
@@ -62,7 +62,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J9_HeavySpikeHoldsAndLightSpikeFalls()
+	public void HeavySpikeHoldsAndLightSpikeFalls()
 	{
 		Spike heavy = Spike(0, Weight("Heavy", true)), light = Spike(5, Weight("Light", false));
 		Run(20);
@@ -88,7 +88,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J10_SpawnerRaisesPlatformsWithinItsLimitAndDestroysThemAboveIt()
+	public void SpawnerRaisesPlatformsWithinItsLimitAndDestroysThemAboveIt()
 	{
 		Spawner(0, -3).limitSpawn = 2;
 		Run(1);
@@ -144,7 +144,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J12_PlayerEnteringWinShowsTheMessageAndStopsTime()
+	public void PlayerEnteringWinShowsTheMessageAndStopsTime()
 	{
 		Ground();
 		PlayerControl player = Player(0, Weight("Light", false));
@@ -160,7 +160,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J13_EscapeReloadsTheCurrentLevel()
+	public void EscapeReloadsTheCurrentLevel()
 	{
 		Host.AddLevel("Menu", () => { });
 		Host.AddLevel("Level", () => new GameObject("Inputs").AddComponent<InputsHandler>());
@@ -175,7 +175,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J14_ITweenSamplesSwingBackAndForthAndTheInfoOpensItsPage()
+	public void ITweenSamplesSwingBackAndForthAndTheInfoOpensItsPage()
 	{
 		MoveSample move = new GameObject("Move").AddComponent<MoveSample>();
 		RotateSample rotate = new GameObject("Rotate").AddComponent<RotateSample>();
@@ -196,7 +196,7 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
-	public void J15_HelpersCopyFieldsSeeTheCameraAndSetSortingLayers()
+	public void HelpersCopyFieldsSeeTheCameraAndSetSortingLayers()
 	{
 		Water from = new GameObject("A").AddComponent<Water>(), to = new GameObject("B").AddComponent<Water>();
 		from.waterForce = 7;
